@@ -1,0 +1,230 @@
+namespace IntroLonghorn
+{
+    using System;
+    using MSAvalon.Windows;
+    using MSAvalon.Windows.Documents;
+    using MSAvalon.Windows.Controls;
+    using MSAvalon.Windows.Navigation;
+    using MSAvalon.Windows.Media;
+    using MSAvalon.Windows.Media.Animation;
+    using MSAvalon.Windows.Resources;
+    using MSAvalon.Windows.Shapes;
+
+    /// <summary>
+    /// The page is a cyan text panel holding one button whose content is a drawn face with a
+    /// blinking right eye.
+    /// </summary>
+    public class _Page1 : TextPanel
+    {
+        public _Page1() : base()
+        {
+            _InitializeThis();
+        }
+
+        /// <param name="context">
+        /// </param>
+        public _Page1(MSAvalon.Threading.UIContext context) : base(context)
+        {
+            _InitializeThis();
+        }
+
+        private _Application Application
+        {
+            get
+            {
+                // The cast holds only while the running application is an _Application, as set up
+                // in EntryPoint.
+                return ((_Application)(MSAvalon.Windows.Application.Current));
+            }
+        }
+
+        private void _InitializeThis()
+        {
+            // Each element is wrapped in DeferLoad and EndDeferLoad; children are closed before
+            // their parents and the root closes last, so the nesting order must hold when adding
+            // shapes.
+            TextPanel __Root = this;
+            ((MSAvalon.Windows.Serialization.ILoaded)(__Root)).DeferLoad();
+            // The brush is built through the type converter from the colour name, in the same way
+            // as every colour on this page.
+            __Root.Background = ((MSAvalon.Windows.Media.Brush)(global::System.ComponentModel.TypeDescriptor.GetConverter(typeof(MSAvalon.Windows.Media.Brush)).ConvertFromInvariantString(@"Cyan")));
+            __Root.HorizontalAlignment = MSAvalon.Windows.HorizontalAlignment.Center;
+            // The 150 by 140 button is larger than the 120 by 120 canvas it holds, so the drawing
+            // fits inside the button's own border.
+            MSAvalon.Windows.Controls.Button b = new MSAvalon.Windows.Controls.Button();
+            ((MSAvalon.Windows.Serialization.ILoaded)(b)).DeferLoad();
+            // Begin initializing properties for b
+            ((MSAvalon.Windows.FrameworkElement)(b)).Width = new MSAvalon.Windows.Length(150, MSAvalon.Windows.UnitType.Pixel);
+            ((MSAvalon.Windows.FrameworkElement)(b)).Height = new MSAvalon.Windows.Length(140, MSAvalon.Windows.UnitType.Pixel);
+            // End initializing properties for b
+            ((MSAvalon.Windows.Serialization.IAddChild)(__Root)).AddChild(b);
+            MSAvalon.Windows.Controls.Canvas c = new MSAvalon.Windows.Controls.Canvas();
+            ((MSAvalon.Windows.Serialization.ILoaded)(c)).DeferLoad();
+            // Begin initializing properties for c
+            ((MSAvalon.Windows.FrameworkElement)(c)).Width = new MSAvalon.Windows.Length(120, MSAvalon.Windows.UnitType.Pixel);
+            ((MSAvalon.Windows.FrameworkElement)(c)).Height = new MSAvalon.Windows.Length(120, MSAvalon.Windows.UnitType.Pixel);
+            // End initializing properties for c
+            ((MSAvalon.Windows.Serialization.IAddChild)(b)).AddChild(c);
+            MSAvalon.Windows.Shapes.Ellipse d = new MSAvalon.Windows.Shapes.Ellipse();
+            ((MSAvalon.Windows.Serialization.ILoaded)(d)).DeferLoad();
+            // Begin initializing properties for d
+            d.CenterX = new MSAvalon.Windows.Length(60, MSAvalon.Windows.UnitType.Pixel);
+            // The head is centred in the 120 by 120 canvas at 60,60 with radius 50, leaving a 10
+            // pixel margin on each side.
+            d.CenterY = new MSAvalon.Windows.Length(60, MSAvalon.Windows.UnitType.Pixel);
+            d.RadiusX = new MSAvalon.Windows.Length(50, MSAvalon.Windows.UnitType.Pixel);
+            d.RadiusY = new MSAvalon.Windows.Length(50, MSAvalon.Windows.UnitType.Pixel);
+            ((MSAvalon.Windows.Shapes.Shape)(d)).Fill = ((MSAvalon.Windows.Media.Brush)(global::System.ComponentModel.TypeDescriptor.GetConverter(typeof(MSAvalon.Windows.Media.Brush)).ConvertFromInvariantString(@"Gray")));
+            ((MSAvalon.Windows.Shapes.Shape)(d)).Stroke = ((MSAvalon.Windows.Media.Brush)(global::System.ComponentModel.TypeDescriptor.GetConverter(typeof(MSAvalon.Windows.Media.Brush)).ConvertFromInvariantString(@"Black")));
+            // End initializing properties for d
+            ((MSAvalon.Windows.Serialization.IAddChild)(c)).AddChild(d);
+            ((MSAvalon.Windows.Serialization.ILoaded)(d)).EndDeferLoad();
+            MSAvalon.Windows.Shapes.Ellipse e = new MSAvalon.Windows.Shapes.Ellipse();
+            ((MSAvalon.Windows.Serialization.ILoaded)(e)).DeferLoad();
+            // Begin initializing properties for e
+            e.CenterX = new MSAvalon.Windows.Length(40, MSAvalon.Windows.UnitType.Pixel);
+            // The two eyes sit at x 40 and x 80, each 20 pixels either side of the head's centre
+            // line, at the same height of 40.
+            e.CenterY = new MSAvalon.Windows.Length(40, MSAvalon.Windows.UnitType.Pixel);
+            e.RadiusX = new MSAvalon.Windows.Length(10, MSAvalon.Windows.UnitType.Pixel);
+            e.RadiusY = new MSAvalon.Windows.Length(10, MSAvalon.Windows.UnitType.Pixel);
+            ((MSAvalon.Windows.Shapes.Shape)(e)).Fill = ((MSAvalon.Windows.Media.Brush)(global::System.ComponentModel.TypeDescriptor.GetConverter(typeof(MSAvalon.Windows.Media.Brush)).ConvertFromInvariantString(@"Blue")));
+            // End initializing properties for e
+            ((MSAvalon.Windows.Serialization.IAddChild)(c)).AddChild(e);
+            ((MSAvalon.Windows.Serialization.ILoaded)(e)).EndDeferLoad();
+            MSAvalon.Windows.Shapes.Ellipse f = new MSAvalon.Windows.Shapes.Ellipse();
+            ((MSAvalon.Windows.Serialization.ILoaded)(f)).DeferLoad();
+            // Begin initializing properties for f
+            f.CenterX = new MSAvalon.Windows.Length(80, MSAvalon.Windows.UnitType.Pixel);
+            f.CenterY = new MSAvalon.Windows.Length(40, MSAvalon.Windows.UnitType.Pixel);
+            f.RadiusX = new MSAvalon.Windows.Length(10, MSAvalon.Windows.UnitType.Pixel);
+            f.RadiusY = new MSAvalon.Windows.Length(10, MSAvalon.Windows.UnitType.Pixel);
+            ((MSAvalon.Windows.Shapes.Shape)(f)).Fill = ((MSAvalon.Windows.Media.Brush)(global::System.ComponentModel.TypeDescriptor.GetConverter(typeof(MSAvalon.Windows.Media.Brush)).ConvertFromInvariantString(@"Blue")));
+            // End initializing properties for f
+            ((MSAvalon.Windows.Serialization.IAddChild)(c)).AddChild(f);
+            // The animation collection is applied to f's RadiusY before f's EndDeferLoad, so the
+            // blink is in place when the eye finishes loading.
+            MSAvalon.Windows.Media.Animation.LengthAnimationCollection g = new MSAvalon.Windows.Media.Animation.LengthAnimationCollection();
+            // A half-second run with AutoReverse gives a one-second close-and-open cycle, and the
+            // Indefinite repeat keeps it going for the life of the page.
+            MSAvalon.Windows.Media.Animation.LengthAnimation h = new MSAvalon.Windows.Media.Animation.LengthAnimation();
+            // Begin initializing properties for h
+            h.From = new MSAvalon.Windows.Length(10, MSAvalon.Windows.UnitType.Pixel);
+            // The right eye squeezes from its full radius of 10 down to 1 pixel, never to 0, so a
+            // thin line stays visible at the shut point.
+            h.To = new MSAvalon.Windows.Length(1, MSAvalon.Windows.UnitType.Pixel);
+            ((MSAvalon.Windows.Media.Animation.LengthTimedModifier)(h)).Duration = ((MSAvalon.Windows.Media.Animation.Time)(global::System.ComponentModel.TypeDescriptor.GetConverter(typeof(MSAvalon.Windows.Media.Animation.Time)).ConvertFromInvariantString(@"0.5")));
+            ((MSAvalon.Windows.Media.Animation.LengthTimedModifier)(h)).AutoReverse = true;
+            ((MSAvalon.Windows.Media.Animation.LengthTimedModifier)(h)).RepeatDuration = ((MSAvalon.Windows.Media.Animation.Time)(global::System.ComponentModel.TypeDescriptor.GetConverter(typeof(MSAvalon.Windows.Media.Animation.Time)).ConvertFromInvariantString(@"Indefinite")));
+            // End initializing properties for h
+            ((MSAvalon.Windows.Serialization.IAddChild)(g)).AddChild(h);
+            ((MSAvalon.Windows.IApplyValue)(g)).Apply(f, MSAvalon.Windows.Shapes.Ellipse.RadiusYProperty);
+            ((MSAvalon.Windows.Serialization.ILoaded)(f)).EndDeferLoad();
+            MSAvalon.Windows.Shapes.Polyline i = new MSAvalon.Windows.Shapes.Polyline();
+            ((MSAvalon.Windows.Serialization.ILoaded)(i)).DeferLoad();
+            // Begin initializing properties for i
+            MSAvalon.Windows.Shapes.Polyline j= i;
+            // The smile dips from y 70 at both ends to y 80 in the middle, which with y growing
+            // downward curves it into a smile.
+            j.Points = new MSAvalon.Windows.Media.PointCollection(new object[] {
+                new MSAvalon.Windows.Point(30, 70),
+                new MSAvalon.Windows.Point(60, 80),
+                new MSAvalon.Windows.Point(90, 70)
+            });
+            ((MSAvalon.Windows.Shapes.Shape)(i)).StrokeThickness = new MSAvalon.Windows.Length(10, MSAvalon.Windows.UnitType.Pixel);
+            ((MSAvalon.Windows.Shapes.Shape)(i)).Stroke = ((MSAvalon.Windows.Media.Brush)(global::System.ComponentModel.TypeDescriptor.GetConverter(typeof(MSAvalon.Windows.Media.Brush)).ConvertFromInvariantString(@"Red")));
+            // End initializing properties for i
+            ((MSAvalon.Windows.Serialization.IAddChild)(c)).AddChild(i);
+            ((MSAvalon.Windows.Serialization.ILoaded)(i)).EndDeferLoad();
+            ((MSAvalon.Windows.Serialization.ILoaded)(c)).EndDeferLoad();
+            ((MSAvalon.Windows.Serialization.ILoaded)(b)).EndDeferLoad();
+            ((MSAvalon.Windows.Serialization.ILoaded)(__Root)).EndDeferLoad();
+        }
+    }
+
+    public class _Application : NavigationApplication
+    {
+        public _Application() : base()
+        {
+            _InitializeThis();
+        }
+
+        private void _InitializeThis()
+        {
+
+            // The cast assumes GetService returns a ResourceLoaderService; a null here would fail
+            // on the next line before any page is loaded.
+            ResourceLoaderService __resourceLoaderService = ((ResourceLoaderService)(GetService(typeof(ResourceLoaderService))));
+            // Registration must come before StartupUri is used, since the startup page is created
+            // only through this loader.
+            __resourceLoaderService.RegisterResourceLoader(new ResourceLoader());
+            NavigationApplication __Root = this;
+            // The relative name must map to the key handled in ResourceLoader.LoadResource;
+            // renaming one without the other leaves startup with no page.
+            __Root.StartupUri = new System.Uri(@"AnimationButton.xaml", System.UriKind.Relative);
+        }
+    } // _Application
+
+}
+
+namespace BootStrapper
+{
+    using IntroLonghorn;
+    using System;
+    using System.Threading;
+    using MSAvalon.Windows;
+
+    public class EntryPoint
+    {
+        /// <param name="args">
+        /// </param>
+        [STAThread]
+        public static int Main(string[] args)
+        {
+            // Avalon UI runs on a single-threaded apartment; this repeats what the STAThread
+            // attribute already asks for.
+            Thread.CurrentThread.ApartmentState = System.Threading.ApartmentState.STA;
+            // Create application object
+            MSAvalon.Windows.Application app;
+            // The constructor registers the resource loader and startup page, so both exist before
+            // Run starts navigation.
+            _Application userApp = new _Application();
+            app = userApp;
+
+            // Start running application
+
+            int rvToReturn = app.Run(args);
+            // The exit code from Run becomes the process exit code.
+            return rvToReturn;
+        }
+    }
+}
+
+namespace IntroLonghorn
+{
+    internal class ResourceLoader : MSAvalon.Windows.Resources.IResourceLoader
+    {
+        #region Public Methods
+
+        /// <param name="resId">Id of the resource to load.</param>
+        /// <returns> Returns the loaded resource. </returns>
+        object MSAvalon.Windows.Resources.IResourceLoader.LoadResource(string resId)
+        {
+            // create resource object
+            switch(resId)
+            {
+            // The lookup key is lower-case while StartupUri asks for "AnimationButton.xaml", so
+            // the loader must see a lower-cased id; a key in any other case never matches and the
+            // page is never built.
+            case "animationbutton.xaml":
+                return new global::IntroLonghorn._Page1();
+            default:
+                // Any id other than the page returns null, so this loader can produce only the one
+                // page.
+                return null;
+            }
+        }
+
+        #endregion Public Methods
+    }
+}

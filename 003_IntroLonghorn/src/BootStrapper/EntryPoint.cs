@@ -1,0 +1,20 @@
+using System;
+using System.Threading;
+using MSAvalon.Windows;
+using IntroLonghorn;
+
+namespace BootStrapper
+{
+    public class EntryPoint
+    {
+        [STAThread]
+        public static int Main(string[] args) {
+            // Longhorn applications need to run in an "STA" thread state.
+            Thread.CurrentThread.ApartmentState = ApartmentState.STA;
+            // Any thread setup must happen before the application object is created.
+            _Application App = new _Application();
+            // The value returned by Run becomes the process exit code.
+            return App.Run(args);
+        }
+    }
+}

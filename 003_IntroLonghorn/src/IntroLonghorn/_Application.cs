@@ -1,0 +1,32 @@
+using System;
+using MSAvalon.Windows;
+using MSAvalon.Windows.Controls;
+using MSAvalon.Windows.Markup;
+using MSAvalon.Windows.Media;
+using MSAvalon.Windows.Media.Imaging;
+using MSAvalon.Windows.Navigation;
+using MSAvalon.Windows.Resources;
+using MSAvalon.Windows.Shapes;
+using MSAvalon.Windows.Serialization;
+using MSAvalon.Windows.Input;
+
+namespace IntroLonghorn
+{
+    public class _Application : NavigationApplication
+    {
+        public _Application()
+        { _InitializeThis(); }
+        private void _InitializeThis()
+        {
+            // Implementation
+            ResourceLoaderService _RS = ((ResourceLoaderService)(GetService(typeof(ResourceLoaderService))));
+            // The loader is registered before StartupUri is set, so the startup page can be
+            // resolved through it.
+            _RS.RegisterResourceLoader(new ResourceLoader());
+            NavigationApplication _Element = this;
+            // The URI is relative, so it is resolved as an application resource rather than a file
+            // or web address.
+            _Element.StartupUri = new Uri("Helloworld.xaml", UriKind.Relative);
+        }
+    }
+}
