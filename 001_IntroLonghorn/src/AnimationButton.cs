@@ -181,9 +181,6 @@ namespace BootStrapper
         [STAThread]
         public static int Main(string[] args)
         {
-            // Avalon UI runs on a single-threaded apartment; this repeats what the STAThread
-            // attribute already asks for.
-            Thread.CurrentThread.ApartmentState = System.Threading.ApartmentState.STA;
             // Create application object
             MSAvalon.Windows.Application app;
             // The constructor registers the resource loader and startup page, so both exist before

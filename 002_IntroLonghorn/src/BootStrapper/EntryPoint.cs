@@ -8,9 +8,6 @@ namespace BootStrapper
         [STAThread]
         public static int Main (string[] args)
         {
-            // Avalon needs a single-threaded apartment; this repeats what the STAThread attribute
-            // already requests.
-            System.Threading.Thread.CurrentThread.ApartmentState = System.Threading.ApartmentState.STA;
             Application app = new IntroLonghorn._Application ();
             return app.Run (args);
         }

@@ -26,7 +26,7 @@ namespace IntroLonghorn
             {
                 NavigationApplication app = this;
                 // The start page is loaded through the registered loader.
-                app.StartupUri = new Uri("ButtonClick.xaml", /*IsComponent*/ false, /*IsAppResource*/ true);
+                app.StartupUri = new Uri("ButtonClick.xaml", UriKind.Relative);
             }
         }
     }

@@ -9,8 +9,6 @@ namespace BootStrapper
     {
         [STAThread]
         public static int Main(string[] args) {
-            // Longhorn applications need to run in an "STA" thread state.
-            Thread.CurrentThread.ApartmentState = ApartmentState.STA;
             // Any thread setup must happen before the application object is created.
             _Application App = new _Application();
             // The value returned by Run becomes the process exit code.

@@ -8,9 +8,6 @@ namespace BootStrapper
 	[STAThread]
         public static int Main(System.String[] args)
         {
-            // Avalon requires a single-threaded apartment; this repeats what STAThread already
-            // sets.
-            System.Threading.Thread.CurrentThread.ApartmentState = System.Threading.ApartmentState.STA;
             MSAvalon.Windows.Application application = new IntroLonghorn._Application();
             // The return value of Run becomes the process exit code.
             return application.Run(args);

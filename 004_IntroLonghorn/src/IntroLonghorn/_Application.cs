@@ -18,7 +18,7 @@ namespace IntroLonghorn
             resourceLoaderService.RegisterResourceLoader(new ResourceLoader());
             MSAvalon.Windows.Navigation.NavigationApplication This = this;
             // The startup name is matched by ResourceLoader in lower case.
-            This.StartupUri = new System.Uri("MoveButtons.xaml", false, true);
+            This.StartupUri = new System.Uri("MoveButtons.xaml", System.UriKind.Relative);
         }
     }
 }
