@@ -131,8 +131,10 @@ public class ProgramsTest
             var canvas = Shown(window).Single().Controls[0];
             Action<Func<bool>> waitFor = done =>
             {
+                var patience = Stopwatch.StartNew();
                 while (!done())
                 {
+                    Assert.True(patience.Elapsed.TotalSeconds < 10, "The face was not drawn.");
                     System.Windows.Forms.Application.DoEvents();
                     Thread.Sleep(5);
                 }

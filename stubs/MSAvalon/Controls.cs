@@ -41,9 +41,9 @@ namespace MSAvalon.Windows.Controls
 
         public string FontFamily { get; set; }
 
-        void IAddChild.AddChild(object child) => content.Insert(content.Items.Count, (FrameworkElement)child);
+        void IAddChild.AddChild(object child) => content.Add((FrameworkElement)child);
 
-        void IAddChild.AddText(string text) => content.Insert(content.Items.Count, new TextRun(text));
+        void IAddChild.AddText(string text) => content.Add(new TextRun(text));
 
         internal override Forms.Control CreateView()
         {
@@ -69,9 +69,9 @@ namespace MSAvalon.Windows.Controls
 
         public ElementCollection Children { get; }
 
-        void IAddChild.AddChild(object child) => Children.Insert(Children.Items.Count, (FrameworkElement)child);
+        void IAddChild.AddChild(object child) => Children.Add((FrameworkElement)child);
 
-        void IAddChild.AddText(string text) => Children.Insert(Children.Items.Count, new TextRun(text));
+        void IAddChild.AddText(string text) => Children.Add(new TextRun(text));
 
         internal override Forms.Control CreateView() => new PanelView(this, Children);
     }
@@ -94,6 +94,8 @@ namespace MSAvalon.Windows.Controls
             element.parent = owner;
             view?.Rebuild();
         }
+
+        internal void Add(FrameworkElement element) => Insert(Items.Count, element);
 
         public void Remove(FrameworkElement element)
         {
