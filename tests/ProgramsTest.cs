@@ -98,7 +98,7 @@ public class ProgramsTest
     {
         RunWindow(MoveButtons::BootStrapper.EntryPoint.Main, window =>
         {
-            var panel = (MSAvalon.Windows.Controls.FlowPanel)((MSAvalon.Windows.Controls.PanelView)Page(window)).panel;
+            var panel = (MSAvalon.Windows.Controls.FlowPanel)((MSAvalon.Windows.Controls.PanelView)Page(window)).items.owner;
             Action<string, string> click = (caption, order) =>
             {
                 if (caption != null)

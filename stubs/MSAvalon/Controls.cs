@@ -47,7 +47,7 @@ namespace MSAvalon.Windows.Controls
 
         internal override Forms.Control CreateView()
         {
-            var view = new PanelView(this, content);
+            var view = new PanelView(content);
             Style(view, FontFamily);
             return view;
         }
@@ -73,13 +73,13 @@ namespace MSAvalon.Windows.Controls
 
         void IAddChild.AddText(string text) => Children.Add(new TextRun(text));
 
-        internal override Forms.Control CreateView() => new PanelView(this, Children);
+        internal override Forms.Control CreateView() => new PanelView(Children);
     }
 
     /// <summary>A panel's children in order; a change is shown at once in the open window.</summary>
     public class ElementCollection
     {
-        readonly FrameworkElement owner;
+        internal readonly FrameworkElement owner;
         internal readonly List<FrameworkElement> Items = new List<FrameworkElement>();
         internal PanelView view;
 
@@ -178,12 +178,10 @@ namespace MSAvalon.Windows.Controls
     /// <summary>Lays a panel's items out left to right at its top, centred when the panel asks.</summary>
     sealed class PanelView : Forms.Panel
     {
-        internal readonly FrameworkElement panel;
-        readonly ElementCollection items;
+        internal readonly ElementCollection items;
 
-        internal PanelView(FrameworkElement panel, ElementCollection items)
+        internal PanelView(ElementCollection items)
         {
-            this.panel = panel;
             this.items = items;
             items.view = this;
             Rebuild();
@@ -204,7 +202,7 @@ namespace MSAvalon.Windows.Controls
             int width = 0;
             foreach (Forms.Control item in Controls)
                 width += item.Width;
-            int x = panel.HorizontalAlignment == HorizontalAlignment.Center ? Math.Max(0, (ClientSize.Width - width) / 2) : 0;
+            int x = items.owner.HorizontalAlignment == HorizontalAlignment.Center ? Math.Max(0, (ClientSize.Width - width) / 2) : 0;
             foreach (Forms.Control item in Controls)
             {
                 item.Location = new Drawing.Point(x, 0);
