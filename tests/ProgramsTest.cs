@@ -54,7 +54,10 @@ public class ProgramsTest
         RunWindow(HelloWorld::BootStrapper.EntryPoint.Main, window =>
         {
             Assert.Equal(Color.BlanchedAlmond.ToArgb(), Page(window).BackColor.ToArgb());
-            Assert.Equal("Hello, world!", Assert.IsType<Label>(Shown(window).Single()).Text);
+            var greeting = Assert.IsType<Label>(Shown(window).Single());
+            Assert.Equal("Hello, world!", greeting.Text);
+            Assert.Equal(36, greeting.Font.SizeInPoints);
+            Assert.True(greeting.Right <= Page(window).ClientSize.Width, "the greeting is wider than the page");
         });
     }
 

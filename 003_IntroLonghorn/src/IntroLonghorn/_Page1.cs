@@ -33,8 +33,8 @@ namespace IntroLonghorn
             // on the user's locale.
             _Element.Background = ((Brush)(TypeDescriptor.GetConverter(typeof(Brush)).ConvertFromInvariantString("BlanchedAlmond")));
             _Element.FontFamily = "Comic sans MS";
-            // The size is 36 in pica units, not device pixels.
-            _Element.FontSize = new FontSize(36, FontSizeType.Pica);
+            // The size is 36 in point units, not device pixels.
+            _Element.FontSize = new FontSize(36, FontSizeType.Point);
             _Element.HorizontalAlignment = HorizontalAlignment.Center;
             ((IAddChild)_Element).AddText("Hello, world!");
             ((ILoaded)_Element).EndDeferLoad();
