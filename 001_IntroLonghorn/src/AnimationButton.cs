@@ -51,79 +51,79 @@ namespace IntroLonghorn
             __Root.HorizontalAlignment = MSAvalon.Windows.HorizontalAlignment.Center;
             // The 150 by 140 button is larger than the 120 by 120 canvas it holds, so the drawing
             // fits inside the button's own border.
-            MSAvalon.Windows.Controls.Button b = new MSAvalon.Windows.Controls.Button();
-            ((MSAvalon.Windows.Serialization.ILoaded)(b)).DeferLoad();
-            // Begin initializing properties for b
-            ((MSAvalon.Windows.FrameworkElement)(b)).Width = new MSAvalon.Windows.Length(150, MSAvalon.Windows.UnitType.Pixel);
-            ((MSAvalon.Windows.FrameworkElement)(b)).Height = new MSAvalon.Windows.Length(140, MSAvalon.Windows.UnitType.Pixel);
-            // End initializing properties for b
-            ((MSAvalon.Windows.Serialization.IAddChild)(__Root)).AddChild(b);
-            MSAvalon.Windows.Controls.Canvas c = new MSAvalon.Windows.Controls.Canvas();
-            ((MSAvalon.Windows.Serialization.ILoaded)(c)).DeferLoad();
-            // Begin initializing properties for c
-            ((MSAvalon.Windows.FrameworkElement)(c)).Width = new MSAvalon.Windows.Length(120, MSAvalon.Windows.UnitType.Pixel);
-            ((MSAvalon.Windows.FrameworkElement)(c)).Height = new MSAvalon.Windows.Length(120, MSAvalon.Windows.UnitType.Pixel);
-            // End initializing properties for c
-            ((MSAvalon.Windows.Serialization.IAddChild)(b)).AddChild(c);
-            MSAvalon.Windows.Shapes.Ellipse d = new MSAvalon.Windows.Shapes.Ellipse();
-            ((MSAvalon.Windows.Serialization.ILoaded)(d)).DeferLoad();
-            // Begin initializing properties for d
-            d.CenterX = new MSAvalon.Windows.Length(60, MSAvalon.Windows.UnitType.Pixel);
+            MSAvalon.Windows.Controls.Button button = new MSAvalon.Windows.Controls.Button();
+            ((MSAvalon.Windows.Serialization.ILoaded)(button)).DeferLoad();
+            // Begin initializing properties for button
+            ((MSAvalon.Windows.FrameworkElement)(button)).Width = new MSAvalon.Windows.Length(150, MSAvalon.Windows.UnitType.Pixel);
+            ((MSAvalon.Windows.FrameworkElement)(button)).Height = new MSAvalon.Windows.Length(140, MSAvalon.Windows.UnitType.Pixel);
+            // End initializing properties for button
+            ((MSAvalon.Windows.Serialization.IAddChild)(__Root)).AddChild(button);
+            MSAvalon.Windows.Controls.Canvas canvas = new MSAvalon.Windows.Controls.Canvas();
+            ((MSAvalon.Windows.Serialization.ILoaded)(canvas)).DeferLoad();
+            // Begin initializing properties for canvas
+            ((MSAvalon.Windows.FrameworkElement)(canvas)).Width = new MSAvalon.Windows.Length(120, MSAvalon.Windows.UnitType.Pixel);
+            ((MSAvalon.Windows.FrameworkElement)(canvas)).Height = new MSAvalon.Windows.Length(120, MSAvalon.Windows.UnitType.Pixel);
+            // End initializing properties for canvas
+            ((MSAvalon.Windows.Serialization.IAddChild)(button)).AddChild(canvas);
+            MSAvalon.Windows.Shapes.Ellipse head = new MSAvalon.Windows.Shapes.Ellipse();
+            ((MSAvalon.Windows.Serialization.ILoaded)(head)).DeferLoad();
+            // Begin initializing properties for head
+            head.CenterX = new MSAvalon.Windows.Length(60, MSAvalon.Windows.UnitType.Pixel);
             // The head is centred in the 120 by 120 canvas at 60,60 with radius 50, leaving a 10
             // pixel margin on each side.
-            d.CenterY = new MSAvalon.Windows.Length(60, MSAvalon.Windows.UnitType.Pixel);
-            d.RadiusX = new MSAvalon.Windows.Length(50, MSAvalon.Windows.UnitType.Pixel);
-            d.RadiusY = new MSAvalon.Windows.Length(50, MSAvalon.Windows.UnitType.Pixel);
-            ((MSAvalon.Windows.Shapes.Shape)(d)).Fill = ((MSAvalon.Windows.Media.Brush)(global::System.ComponentModel.TypeDescriptor.GetConverter(typeof(MSAvalon.Windows.Media.Brush)).ConvertFromInvariantString(@"Gray")));
-            ((MSAvalon.Windows.Shapes.Shape)(d)).Stroke = ((MSAvalon.Windows.Media.Brush)(global::System.ComponentModel.TypeDescriptor.GetConverter(typeof(MSAvalon.Windows.Media.Brush)).ConvertFromInvariantString(@"Black")));
-            // End initializing properties for d
-            ((MSAvalon.Windows.Serialization.IAddChild)(c)).AddChild(d);
-            ((MSAvalon.Windows.Serialization.ILoaded)(d)).EndDeferLoad();
-            MSAvalon.Windows.Shapes.Ellipse e = new MSAvalon.Windows.Shapes.Ellipse();
-            ((MSAvalon.Windows.Serialization.ILoaded)(e)).DeferLoad();
-            // Begin initializing properties for e
-            e.CenterX = new MSAvalon.Windows.Length(40, MSAvalon.Windows.UnitType.Pixel);
+            head.CenterY = new MSAvalon.Windows.Length(60, MSAvalon.Windows.UnitType.Pixel);
+            head.RadiusX = new MSAvalon.Windows.Length(50, MSAvalon.Windows.UnitType.Pixel);
+            head.RadiusY = new MSAvalon.Windows.Length(50, MSAvalon.Windows.UnitType.Pixel);
+            ((MSAvalon.Windows.Shapes.Shape)(head)).Fill = ((MSAvalon.Windows.Media.Brush)(global::System.ComponentModel.TypeDescriptor.GetConverter(typeof(MSAvalon.Windows.Media.Brush)).ConvertFromInvariantString(@"Gray")));
+            ((MSAvalon.Windows.Shapes.Shape)(head)).Stroke = ((MSAvalon.Windows.Media.Brush)(global::System.ComponentModel.TypeDescriptor.GetConverter(typeof(MSAvalon.Windows.Media.Brush)).ConvertFromInvariantString(@"Black")));
+            // End initializing properties for head
+            ((MSAvalon.Windows.Serialization.IAddChild)(canvas)).AddChild(head);
+            ((MSAvalon.Windows.Serialization.ILoaded)(head)).EndDeferLoad();
+            MSAvalon.Windows.Shapes.Ellipse leftEye = new MSAvalon.Windows.Shapes.Ellipse();
+            ((MSAvalon.Windows.Serialization.ILoaded)(leftEye)).DeferLoad();
+            // Begin initializing properties for leftEye
+            leftEye.CenterX = new MSAvalon.Windows.Length(40, MSAvalon.Windows.UnitType.Pixel);
             // The two eyes sit at x 40 and x 80, each 20 pixels either side of the head's centre
             // line, at the same height of 40.
-            e.CenterY = new MSAvalon.Windows.Length(40, MSAvalon.Windows.UnitType.Pixel);
-            e.RadiusX = new MSAvalon.Windows.Length(10, MSAvalon.Windows.UnitType.Pixel);
-            e.RadiusY = new MSAvalon.Windows.Length(10, MSAvalon.Windows.UnitType.Pixel);
-            ((MSAvalon.Windows.Shapes.Shape)(e)).Fill = ((MSAvalon.Windows.Media.Brush)(global::System.ComponentModel.TypeDescriptor.GetConverter(typeof(MSAvalon.Windows.Media.Brush)).ConvertFromInvariantString(@"Blue")));
-            // End initializing properties for e
-            ((MSAvalon.Windows.Serialization.IAddChild)(c)).AddChild(e);
-            ((MSAvalon.Windows.Serialization.ILoaded)(e)).EndDeferLoad();
-            MSAvalon.Windows.Shapes.Ellipse f = new MSAvalon.Windows.Shapes.Ellipse();
-            ((MSAvalon.Windows.Serialization.ILoaded)(f)).DeferLoad();
-            // Begin initializing properties for f
-            f.CenterX = new MSAvalon.Windows.Length(80, MSAvalon.Windows.UnitType.Pixel);
-            f.CenterY = new MSAvalon.Windows.Length(40, MSAvalon.Windows.UnitType.Pixel);
-            f.RadiusX = new MSAvalon.Windows.Length(10, MSAvalon.Windows.UnitType.Pixel);
-            f.RadiusY = new MSAvalon.Windows.Length(10, MSAvalon.Windows.UnitType.Pixel);
-            ((MSAvalon.Windows.Shapes.Shape)(f)).Fill = ((MSAvalon.Windows.Media.Brush)(global::System.ComponentModel.TypeDescriptor.GetConverter(typeof(MSAvalon.Windows.Media.Brush)).ConvertFromInvariantString(@"Blue")));
-            // End initializing properties for f
-            ((MSAvalon.Windows.Serialization.IAddChild)(c)).AddChild(f);
-            // The animation collection is applied to f's RadiusY before f's EndDeferLoad, so the
-            // blink is in place when the eye finishes loading.
-            MSAvalon.Windows.Media.Animation.LengthAnimationCollection g = new MSAvalon.Windows.Media.Animation.LengthAnimationCollection();
+            leftEye.CenterY = new MSAvalon.Windows.Length(40, MSAvalon.Windows.UnitType.Pixel);
+            leftEye.RadiusX = new MSAvalon.Windows.Length(10, MSAvalon.Windows.UnitType.Pixel);
+            leftEye.RadiusY = new MSAvalon.Windows.Length(10, MSAvalon.Windows.UnitType.Pixel);
+            ((MSAvalon.Windows.Shapes.Shape)(leftEye)).Fill = ((MSAvalon.Windows.Media.Brush)(global::System.ComponentModel.TypeDescriptor.GetConverter(typeof(MSAvalon.Windows.Media.Brush)).ConvertFromInvariantString(@"Blue")));
+            // End initializing properties for leftEye
+            ((MSAvalon.Windows.Serialization.IAddChild)(canvas)).AddChild(leftEye);
+            ((MSAvalon.Windows.Serialization.ILoaded)(leftEye)).EndDeferLoad();
+            MSAvalon.Windows.Shapes.Ellipse rightEye = new MSAvalon.Windows.Shapes.Ellipse();
+            ((MSAvalon.Windows.Serialization.ILoaded)(rightEye)).DeferLoad();
+            // Begin initializing properties for rightEye
+            rightEye.CenterX = new MSAvalon.Windows.Length(80, MSAvalon.Windows.UnitType.Pixel);
+            rightEye.CenterY = new MSAvalon.Windows.Length(40, MSAvalon.Windows.UnitType.Pixel);
+            rightEye.RadiusX = new MSAvalon.Windows.Length(10, MSAvalon.Windows.UnitType.Pixel);
+            rightEye.RadiusY = new MSAvalon.Windows.Length(10, MSAvalon.Windows.UnitType.Pixel);
+            ((MSAvalon.Windows.Shapes.Shape)(rightEye)).Fill = ((MSAvalon.Windows.Media.Brush)(global::System.ComponentModel.TypeDescriptor.GetConverter(typeof(MSAvalon.Windows.Media.Brush)).ConvertFromInvariantString(@"Blue")));
+            // End initializing properties for rightEye
+            ((MSAvalon.Windows.Serialization.IAddChild)(canvas)).AddChild(rightEye);
+            // The animation collection is applied to the right eye's RadiusY before its
+            // EndDeferLoad, so the blink is in place when the eye finishes loading.
+            MSAvalon.Windows.Media.Animation.LengthAnimationCollection blinkAnimations = new MSAvalon.Windows.Media.Animation.LengthAnimationCollection();
             // A half-second run with AutoReverse gives a one-second close-and-open cycle, and the
             // Indefinite repeat keeps it going for the life of the page.
-            MSAvalon.Windows.Media.Animation.LengthAnimation h = new MSAvalon.Windows.Media.Animation.LengthAnimation();
-            // Begin initializing properties for h
-            h.From = new MSAvalon.Windows.Length(10, MSAvalon.Windows.UnitType.Pixel);
+            MSAvalon.Windows.Media.Animation.LengthAnimation blink = new MSAvalon.Windows.Media.Animation.LengthAnimation();
+            // Begin initializing properties for blink
+            blink.From = new MSAvalon.Windows.Length(10, MSAvalon.Windows.UnitType.Pixel);
             // The right eye squeezes from its full radius of 10 down to 1 pixel, never to 0, so a
             // thin line stays visible at the shut point.
-            h.To = new MSAvalon.Windows.Length(1, MSAvalon.Windows.UnitType.Pixel);
-            ((MSAvalon.Windows.Media.Animation.LengthTimedModifier)(h)).Duration = ((MSAvalon.Windows.Media.Animation.Time)(global::System.ComponentModel.TypeDescriptor.GetConverter(typeof(MSAvalon.Windows.Media.Animation.Time)).ConvertFromInvariantString(@"0.5")));
-            ((MSAvalon.Windows.Media.Animation.LengthTimedModifier)(h)).AutoReverse = true;
-            ((MSAvalon.Windows.Media.Animation.LengthTimedModifier)(h)).RepeatDuration = ((MSAvalon.Windows.Media.Animation.Time)(global::System.ComponentModel.TypeDescriptor.GetConverter(typeof(MSAvalon.Windows.Media.Animation.Time)).ConvertFromInvariantString(@"Indefinite")));
-            // End initializing properties for h
-            ((MSAvalon.Windows.Serialization.IAddChild)(g)).AddChild(h);
-            ((MSAvalon.Windows.IApplyValue)(g)).Apply(f, MSAvalon.Windows.Shapes.Ellipse.RadiusYProperty);
-            ((MSAvalon.Windows.Serialization.ILoaded)(f)).EndDeferLoad();
-            MSAvalon.Windows.Shapes.Polyline i = new MSAvalon.Windows.Shapes.Polyline();
-            ((MSAvalon.Windows.Serialization.ILoaded)(i)).DeferLoad();
-            // Begin initializing properties for i
-            MSAvalon.Windows.Shapes.Polyline j= i;
+            blink.To = new MSAvalon.Windows.Length(1, MSAvalon.Windows.UnitType.Pixel);
+            ((MSAvalon.Windows.Media.Animation.LengthTimedModifier)(blink)).Duration = ((MSAvalon.Windows.Media.Animation.Time)(global::System.ComponentModel.TypeDescriptor.GetConverter(typeof(MSAvalon.Windows.Media.Animation.Time)).ConvertFromInvariantString(@"0.5")));
+            ((MSAvalon.Windows.Media.Animation.LengthTimedModifier)(blink)).AutoReverse = true;
+            ((MSAvalon.Windows.Media.Animation.LengthTimedModifier)(blink)).RepeatDuration = ((MSAvalon.Windows.Media.Animation.Time)(global::System.ComponentModel.TypeDescriptor.GetConverter(typeof(MSAvalon.Windows.Media.Animation.Time)).ConvertFromInvariantString(@"Indefinite")));
+            // End initializing properties for blink
+            ((MSAvalon.Windows.Serialization.IAddChild)(blinkAnimations)).AddChild(blink);
+            ((MSAvalon.Windows.IApplyValue)(blinkAnimations)).Apply(rightEye, MSAvalon.Windows.Shapes.Ellipse.RadiusYProperty);
+            ((MSAvalon.Windows.Serialization.ILoaded)(rightEye)).EndDeferLoad();
+            MSAvalon.Windows.Shapes.Polyline smile = new MSAvalon.Windows.Shapes.Polyline();
+            ((MSAvalon.Windows.Serialization.ILoaded)(smile)).DeferLoad();
+            // Begin initializing properties for smile
+            MSAvalon.Windows.Shapes.Polyline j= smile;
             // The smile dips from y 70 at both ends to y 80 in the middle, which with y growing
             // downward curves it into a smile.
             j.Points = new MSAvalon.Windows.Media.PointCollection(new object[] {
@@ -131,13 +131,13 @@ namespace IntroLonghorn
                 new MSAvalon.Windows.Point(60, 80),
                 new MSAvalon.Windows.Point(90, 70)
             });
-            ((MSAvalon.Windows.Shapes.Shape)(i)).StrokeThickness = new MSAvalon.Windows.Length(10, MSAvalon.Windows.UnitType.Pixel);
-            ((MSAvalon.Windows.Shapes.Shape)(i)).Stroke = ((MSAvalon.Windows.Media.Brush)(global::System.ComponentModel.TypeDescriptor.GetConverter(typeof(MSAvalon.Windows.Media.Brush)).ConvertFromInvariantString(@"Red")));
-            // End initializing properties for i
-            ((MSAvalon.Windows.Serialization.IAddChild)(c)).AddChild(i);
-            ((MSAvalon.Windows.Serialization.ILoaded)(i)).EndDeferLoad();
-            ((MSAvalon.Windows.Serialization.ILoaded)(c)).EndDeferLoad();
-            ((MSAvalon.Windows.Serialization.ILoaded)(b)).EndDeferLoad();
+            ((MSAvalon.Windows.Shapes.Shape)(smile)).StrokeThickness = new MSAvalon.Windows.Length(10, MSAvalon.Windows.UnitType.Pixel);
+            ((MSAvalon.Windows.Shapes.Shape)(smile)).Stroke = ((MSAvalon.Windows.Media.Brush)(global::System.ComponentModel.TypeDescriptor.GetConverter(typeof(MSAvalon.Windows.Media.Brush)).ConvertFromInvariantString(@"Red")));
+            // End initializing properties for smile
+            ((MSAvalon.Windows.Serialization.IAddChild)(canvas)).AddChild(smile);
+            ((MSAvalon.Windows.Serialization.ILoaded)(smile)).EndDeferLoad();
+            ((MSAvalon.Windows.Serialization.ILoaded)(canvas)).EndDeferLoad();
+            ((MSAvalon.Windows.Serialization.ILoaded)(button)).EndDeferLoad();
             ((MSAvalon.Windows.Serialization.ILoaded)(__Root)).EndDeferLoad();
         }
     }

@@ -19,8 +19,8 @@ namespace IntroLonghorn
             {
                 // The loader is registered in the constructor, before Run, so it is in place when
                 // the start page is resolved.
-                ResourceLoaderService rls = (ResourceLoaderService) GetService(typeof(ResourceLoaderService));
-                rls.RegisterResourceLoader(new ResourceLoader());
+                ResourceLoaderService resourceLoaderService = (ResourceLoaderService) GetService(typeof(ResourceLoaderService));
+                resourceLoaderService.RegisterResourceLoader(new ResourceLoader());
             }
             // Set startupUri
             {

@@ -11,7 +11,7 @@ namespace IntroLonghorn
         /// <summary>
         /// Handler for the button's Click event; it ignores the sender and the arguments.
         /// </summary>
-        void ButtonClick(object el, ClickEventArgs args)
+        void ButtonClick(object sender, ClickEventArgs args)
         {
             MessageBox.Show("The button has been clicked.");
         }

@@ -10,9 +10,9 @@ namespace BootStrapper
         [STAThread]
         public static int Main(string[] args) {
             // Any thread setup must happen before the application object is created.
-            _Application App = new _Application();
+            _Application app = new _Application();
             // The value returned by Run becomes the process exit code.
-            return App.Run(args);
+            return app.Run(args);
         }
     }
 }

@@ -19,10 +19,10 @@ namespace IntroLonghorn
         private void _InitializeThis()
         {
             // Implementation
-            ResourceLoaderService _RS = ((ResourceLoaderService)(GetService(typeof(ResourceLoaderService))));
+            ResourceLoaderService resourceLoaderService = ((ResourceLoaderService)(GetService(typeof(ResourceLoaderService))));
             // The loader is registered before StartupUri is set, so the startup page can be
             // resolved through it.
-            _RS.RegisterResourceLoader(new ResourceLoader());
+            resourceLoaderService.RegisterResourceLoader(new ResourceLoader());
             NavigationApplication _Element = this;
             // The URI is relative, so it is resolved as an application resource rather than a file
             // or web address.

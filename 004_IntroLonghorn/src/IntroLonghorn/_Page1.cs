@@ -9,17 +9,17 @@ namespace IntroLonghorn
         /// Handles Click for every button on the page; the sender is always one of the three
         /// buttons added in _InitializeThis, so the cast holds.
         /// </summary>
-        private void ButtonClick(System.Object el, MSAvalon.Windows.Controls.ClickEventArgs cea)
+        private void ButtonClick(System.Object sender, MSAvalon.Windows.Controls.ClickEventArgs args)
         {
-            MSAvalon.Windows.Controls.Button b = (MSAvalon.Windows.Controls.Button)el;
+            MSAvalon.Windows.Controls.Button button = (MSAvalon.Windows.Controls.Button)sender;
             // The parent is read from the logical tree, so this works for any FlowPanel the button
             // sits in, not only this page.
-            MSAvalon.Windows.Controls.FlowPanel fp = (MSAvalon.Windows.Controls.FlowPanel)((MSAvalon.Windows.ILogicalTreeNode)b).Parent;
+            MSAvalon.Windows.Controls.FlowPanel panel = (MSAvalon.Windows.Controls.FlowPanel)((MSAvalon.Windows.ILogicalTreeNode)button).Parent;
             // Removing first and then inserting at index 1 puts the clicked button second in the
             // row; with three children the index is always valid. Clicking the button already
             // second leaves the order unchanged.
-            fp.Children.Remove(b);
-            fp.Children.Insert(1, b);
+            panel.Children.Remove(button);
+            panel.Children.Insert(1, button);
         }
 
         public _Page1(MSAvalon.Threading.UIContext context) : 
@@ -54,27 +54,27 @@ namespace IntroLonghorn
             docRoot.VerticalAlignment = MSAvalon.Windows.Media.VerticalAlignment.Top;
             // Each button gets the same handler and a 72 pixel font; the text is added after the
             // button joins the page.
-            MSAvalon.Windows.Controls.Button b1 = new MSAvalon.Windows.Controls.Button();
-            ((MSAvalon.Windows.Serialization.ILoaded)(b1)).DeferLoad();
-            b1.Click += new MSAvalon.Windows.Controls.ClickEventHandler(this.ButtonClick);
-            b1.FontSize = new MSAvalon.Windows.FontSize(72, MSAvalon.Windows.FontSizeType.Pixel);
-            ((MSAvalon.Windows.Serialization.IAddChild)(docRoot)).AddChild(b1);
-            ((MSAvalon.Windows.Serialization.IAddChild)(b1)).AddText("Tom");
-            ((MSAvalon.Windows.Serialization.ILoaded)(b1)).EndDeferLoad();
-            MSAvalon.Windows.Controls.Button b2 = new MSAvalon.Windows.Controls.Button();
-            ((MSAvalon.Windows.Serialization.ILoaded)(b2)).DeferLoad();
-            b2.Click += new MSAvalon.Windows.Controls.ClickEventHandler(this.ButtonClick);
-            b2.FontSize = new MSAvalon.Windows.FontSize(72, MSAvalon.Windows.FontSizeType.Pixel);
-            ((MSAvalon.Windows.Serialization.IAddChild)(docRoot)).AddChild(b2);
-            ((MSAvalon.Windows.Serialization.IAddChild)(b2)).AddText("Dick");
-            ((MSAvalon.Windows.Serialization.ILoaded)(b2)).EndDeferLoad();
-            MSAvalon.Windows.Controls.Button b3 = new MSAvalon.Windows.Controls.Button();
-            ((MSAvalon.Windows.Serialization.ILoaded)(b3)).DeferLoad();
-            b3.Click += new MSAvalon.Windows.Controls.ClickEventHandler(this.ButtonClick);
-            b3.FontSize = new MSAvalon.Windows.FontSize(72, MSAvalon.Windows.FontSizeType.Pixel);
-            ((MSAvalon.Windows.Serialization.IAddChild)(docRoot)).AddChild(b3);
-            ((MSAvalon.Windows.Serialization.IAddChild)(b3)).AddText("Harry");
-            ((MSAvalon.Windows.Serialization.ILoaded)(b3)).EndDeferLoad();
+            MSAvalon.Windows.Controls.Button tomButton = new MSAvalon.Windows.Controls.Button();
+            ((MSAvalon.Windows.Serialization.ILoaded)(tomButton)).DeferLoad();
+            tomButton.Click += new MSAvalon.Windows.Controls.ClickEventHandler(this.ButtonClick);
+            tomButton.FontSize = new MSAvalon.Windows.FontSize(72, MSAvalon.Windows.FontSizeType.Pixel);
+            ((MSAvalon.Windows.Serialization.IAddChild)(docRoot)).AddChild(tomButton);
+            ((MSAvalon.Windows.Serialization.IAddChild)(tomButton)).AddText("Tom");
+            ((MSAvalon.Windows.Serialization.ILoaded)(tomButton)).EndDeferLoad();
+            MSAvalon.Windows.Controls.Button dickButton = new MSAvalon.Windows.Controls.Button();
+            ((MSAvalon.Windows.Serialization.ILoaded)(dickButton)).DeferLoad();
+            dickButton.Click += new MSAvalon.Windows.Controls.ClickEventHandler(this.ButtonClick);
+            dickButton.FontSize = new MSAvalon.Windows.FontSize(72, MSAvalon.Windows.FontSizeType.Pixel);
+            ((MSAvalon.Windows.Serialization.IAddChild)(docRoot)).AddChild(dickButton);
+            ((MSAvalon.Windows.Serialization.IAddChild)(dickButton)).AddText("Dick");
+            ((MSAvalon.Windows.Serialization.ILoaded)(dickButton)).EndDeferLoad();
+            MSAvalon.Windows.Controls.Button harryButton = new MSAvalon.Windows.Controls.Button();
+            ((MSAvalon.Windows.Serialization.ILoaded)(harryButton)).DeferLoad();
+            harryButton.Click += new MSAvalon.Windows.Controls.ClickEventHandler(this.ButtonClick);
+            harryButton.FontSize = new MSAvalon.Windows.FontSize(72, MSAvalon.Windows.FontSizeType.Pixel);
+            ((MSAvalon.Windows.Serialization.IAddChild)(docRoot)).AddChild(harryButton);
+            ((MSAvalon.Windows.Serialization.IAddChild)(harryButton)).AddText("Harry");
+            ((MSAvalon.Windows.Serialization.ILoaded)(harryButton)).EndDeferLoad();
             ((MSAvalon.Windows.Serialization.ILoaded)(docRoot)).EndDeferLoad();
         }
     }
