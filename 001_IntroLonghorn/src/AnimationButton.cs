@@ -54,15 +54,15 @@ namespace IntroLonghorn
             MSAvalon.Windows.Controls.Button button = new MSAvalon.Windows.Controls.Button();
             ((MSAvalon.Windows.Serialization.ILoaded)(button)).DeferLoad();
             // Begin initializing properties for button
-            ((MSAvalon.Windows.FrameworkElement)(button)).Width = new MSAvalon.Windows.Length(150, MSAvalon.Windows.UnitType.Pixel);
-            ((MSAvalon.Windows.FrameworkElement)(button)).Height = new MSAvalon.Windows.Length(140, MSAvalon.Windows.UnitType.Pixel);
+            button.Width = new MSAvalon.Windows.Length(150, MSAvalon.Windows.UnitType.Pixel);
+            button.Height = new MSAvalon.Windows.Length(140, MSAvalon.Windows.UnitType.Pixel);
             // End initializing properties for button
             ((MSAvalon.Windows.Serialization.IAddChild)(__Root)).AddChild(button);
             MSAvalon.Windows.Controls.Canvas canvas = new MSAvalon.Windows.Controls.Canvas();
             ((MSAvalon.Windows.Serialization.ILoaded)(canvas)).DeferLoad();
             // Begin initializing properties for canvas
-            ((MSAvalon.Windows.FrameworkElement)(canvas)).Width = new MSAvalon.Windows.Length(120, MSAvalon.Windows.UnitType.Pixel);
-            ((MSAvalon.Windows.FrameworkElement)(canvas)).Height = new MSAvalon.Windows.Length(120, MSAvalon.Windows.UnitType.Pixel);
+            canvas.Width = new MSAvalon.Windows.Length(120, MSAvalon.Windows.UnitType.Pixel);
+            canvas.Height = new MSAvalon.Windows.Length(120, MSAvalon.Windows.UnitType.Pixel);
             // End initializing properties for canvas
             ((MSAvalon.Windows.Serialization.IAddChild)(button)).AddChild(canvas);
             MSAvalon.Windows.Shapes.Ellipse head = new MSAvalon.Windows.Shapes.Ellipse();
@@ -74,8 +74,8 @@ namespace IntroLonghorn
             head.CenterY = new MSAvalon.Windows.Length(60, MSAvalon.Windows.UnitType.Pixel);
             head.RadiusX = new MSAvalon.Windows.Length(50, MSAvalon.Windows.UnitType.Pixel);
             head.RadiusY = new MSAvalon.Windows.Length(50, MSAvalon.Windows.UnitType.Pixel);
-            ((MSAvalon.Windows.Shapes.Shape)(head)).Fill = ((MSAvalon.Windows.Media.Brush)(global::System.ComponentModel.TypeDescriptor.GetConverter(typeof(MSAvalon.Windows.Media.Brush)).ConvertFromInvariantString(@"Gray")));
-            ((MSAvalon.Windows.Shapes.Shape)(head)).Stroke = ((MSAvalon.Windows.Media.Brush)(global::System.ComponentModel.TypeDescriptor.GetConverter(typeof(MSAvalon.Windows.Media.Brush)).ConvertFromInvariantString(@"Black")));
+            head.Fill = ((MSAvalon.Windows.Media.Brush)(global::System.ComponentModel.TypeDescriptor.GetConverter(typeof(MSAvalon.Windows.Media.Brush)).ConvertFromInvariantString(@"Gray")));
+            head.Stroke = ((MSAvalon.Windows.Media.Brush)(global::System.ComponentModel.TypeDescriptor.GetConverter(typeof(MSAvalon.Windows.Media.Brush)).ConvertFromInvariantString(@"Black")));
             // End initializing properties for head
             ((MSAvalon.Windows.Serialization.IAddChild)(canvas)).AddChild(head);
             ((MSAvalon.Windows.Serialization.ILoaded)(head)).EndDeferLoad();
@@ -88,7 +88,7 @@ namespace IntroLonghorn
             leftEye.CenterY = new MSAvalon.Windows.Length(40, MSAvalon.Windows.UnitType.Pixel);
             leftEye.RadiusX = new MSAvalon.Windows.Length(10, MSAvalon.Windows.UnitType.Pixel);
             leftEye.RadiusY = new MSAvalon.Windows.Length(10, MSAvalon.Windows.UnitType.Pixel);
-            ((MSAvalon.Windows.Shapes.Shape)(leftEye)).Fill = ((MSAvalon.Windows.Media.Brush)(global::System.ComponentModel.TypeDescriptor.GetConverter(typeof(MSAvalon.Windows.Media.Brush)).ConvertFromInvariantString(@"Blue")));
+            leftEye.Fill = ((MSAvalon.Windows.Media.Brush)(global::System.ComponentModel.TypeDescriptor.GetConverter(typeof(MSAvalon.Windows.Media.Brush)).ConvertFromInvariantString(@"Blue")));
             // End initializing properties for leftEye
             ((MSAvalon.Windows.Serialization.IAddChild)(canvas)).AddChild(leftEye);
             ((MSAvalon.Windows.Serialization.ILoaded)(leftEye)).EndDeferLoad();
@@ -99,7 +99,7 @@ namespace IntroLonghorn
             rightEye.CenterY = new MSAvalon.Windows.Length(40, MSAvalon.Windows.UnitType.Pixel);
             rightEye.RadiusX = new MSAvalon.Windows.Length(10, MSAvalon.Windows.UnitType.Pixel);
             rightEye.RadiusY = new MSAvalon.Windows.Length(10, MSAvalon.Windows.UnitType.Pixel);
-            ((MSAvalon.Windows.Shapes.Shape)(rightEye)).Fill = ((MSAvalon.Windows.Media.Brush)(global::System.ComponentModel.TypeDescriptor.GetConverter(typeof(MSAvalon.Windows.Media.Brush)).ConvertFromInvariantString(@"Blue")));
+            rightEye.Fill = ((MSAvalon.Windows.Media.Brush)(global::System.ComponentModel.TypeDescriptor.GetConverter(typeof(MSAvalon.Windows.Media.Brush)).ConvertFromInvariantString(@"Blue")));
             // End initializing properties for rightEye
             ((MSAvalon.Windows.Serialization.IAddChild)(canvas)).AddChild(rightEye);
             // The animation collection is applied to the right eye's RadiusY before its
@@ -113,9 +113,9 @@ namespace IntroLonghorn
             // The right eye squeezes from its full radius of 10 down to 1 pixel, never to 0, so a
             // thin line stays visible at the shut point.
             blink.To = new MSAvalon.Windows.Length(1, MSAvalon.Windows.UnitType.Pixel);
-            ((MSAvalon.Windows.Media.Animation.LengthTimedModifier)(blink)).Duration = ((MSAvalon.Windows.Media.Animation.Time)(global::System.ComponentModel.TypeDescriptor.GetConverter(typeof(MSAvalon.Windows.Media.Animation.Time)).ConvertFromInvariantString(@"0.5")));
-            ((MSAvalon.Windows.Media.Animation.LengthTimedModifier)(blink)).AutoReverse = true;
-            ((MSAvalon.Windows.Media.Animation.LengthTimedModifier)(blink)).RepeatDuration = ((MSAvalon.Windows.Media.Animation.Time)(global::System.ComponentModel.TypeDescriptor.GetConverter(typeof(MSAvalon.Windows.Media.Animation.Time)).ConvertFromInvariantString(@"Indefinite")));
+            blink.Duration = ((MSAvalon.Windows.Media.Animation.Time)(global::System.ComponentModel.TypeDescriptor.GetConverter(typeof(MSAvalon.Windows.Media.Animation.Time)).ConvertFromInvariantString(@"0.5")));
+            blink.AutoReverse = true;
+            blink.RepeatDuration = ((MSAvalon.Windows.Media.Animation.Time)(global::System.ComponentModel.TypeDescriptor.GetConverter(typeof(MSAvalon.Windows.Media.Animation.Time)).ConvertFromInvariantString(@"Indefinite")));
             // End initializing properties for blink
             ((MSAvalon.Windows.Serialization.IAddChild)(blinkAnimations)).AddChild(blink);
             ((MSAvalon.Windows.IApplyValue)(blinkAnimations)).Apply(rightEye, MSAvalon.Windows.Shapes.Ellipse.RadiusYProperty);
@@ -131,8 +131,8 @@ namespace IntroLonghorn
                 new MSAvalon.Windows.Point(60, 80),
                 new MSAvalon.Windows.Point(90, 70)
             });
-            ((MSAvalon.Windows.Shapes.Shape)(smile)).StrokeThickness = new MSAvalon.Windows.Length(10, MSAvalon.Windows.UnitType.Pixel);
-            ((MSAvalon.Windows.Shapes.Shape)(smile)).Stroke = ((MSAvalon.Windows.Media.Brush)(global::System.ComponentModel.TypeDescriptor.GetConverter(typeof(MSAvalon.Windows.Media.Brush)).ConvertFromInvariantString(@"Red")));
+            smile.StrokeThickness = new MSAvalon.Windows.Length(10, MSAvalon.Windows.UnitType.Pixel);
+            smile.Stroke = ((MSAvalon.Windows.Media.Brush)(global::System.ComponentModel.TypeDescriptor.GetConverter(typeof(MSAvalon.Windows.Media.Brush)).ConvertFromInvariantString(@"Red")));
             // End initializing properties for smile
             ((MSAvalon.Windows.Serialization.IAddChild)(canvas)).AddChild(smile);
             ((MSAvalon.Windows.Serialization.ILoaded)(smile)).EndDeferLoad();

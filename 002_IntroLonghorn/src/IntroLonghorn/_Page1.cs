@@ -49,9 +49,9 @@ namespace IntroLonghorn
             // does not depend on the user's locale.
             System.ComponentModel.TypeConverter BackgroundConv = System.ComponentModel.TypeDescriptor.GetConverter(typeof(MSAvalon.Windows.Media.Brush));
             
-            ((MSAvalon.Windows.Controls.Control)panel).HorizontalAlignment =
-                (MSAvalon.Windows.HorizontalAlignment)2;
-            ((MSAvalon.Windows.Controls.Control)panel).Background =
+            panel.HorizontalAlignment =
+                MSAvalon.Windows.HorizontalAlignment.Center;
+            panel.Background =
                 (MSAvalon.Windows.Media.Brush)BackgroundConv.ConvertFromInvariantString("LightCyan");
             {
                 // The button is built, wired and filled between its own DeferLoad and
@@ -61,7 +61,7 @@ namespace IntroLonghorn
                 // Attach the handler before the button joins the panel, so every click reaches
                 // ButtonClick.
                 button.Click += new ClickEventHandler(this.ButtonClick);
-                ((MSAvalon.Windows.Controls.Control)button).FontSize =
+                button.FontSize =
                     new FontSize(72,FontSizeType.Point);
                 ((MSAvalon.Windows.Serialization.IAddChild)panel).AddChild(button);
                 ((MSAvalon.Windows.Serialization.IAddChild)button).AddText("Push Me!");
