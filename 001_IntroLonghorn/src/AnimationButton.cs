@@ -123,10 +123,9 @@ namespace IntroLonghorn
             MSAvalon.Windows.Shapes.Polyline smile = new MSAvalon.Windows.Shapes.Polyline();
             ((MSAvalon.Windows.Serialization.ILoaded)(smile)).DeferLoad();
             // Begin initializing properties for smile
-            MSAvalon.Windows.Shapes.Polyline j= smile;
             // The smile dips from y 70 at both ends to y 80 in the middle, which with y growing
             // downward curves it into a smile.
-            j.Points = new MSAvalon.Windows.Media.PointCollection(new object[] {
+            smile.Points = new MSAvalon.Windows.Media.PointCollection(new object[] {
                 new MSAvalon.Windows.Point(30, 70),
                 new MSAvalon.Windows.Point(60, 80),
                 new MSAvalon.Windows.Point(90, 70)
@@ -158,10 +157,9 @@ namespace IntroLonghorn
             // Registration must come before StartupUri is used, since the startup page is created
             // only through this loader.
             __resourceLoaderService.RegisterResourceLoader(new ResourceLoader());
-            NavigationApplication __Root = this;
             // The relative name must map to the key handled in ResourceLoader.LoadResource;
             // renaming one without the other leaves startup with no page.
-            __Root.StartupUri = new System.Uri(@"AnimationButton.xaml", System.UriKind.Relative);
+            StartupUri = new System.Uri(@"AnimationButton.xaml", System.UriKind.Relative);
         }
     } // _Application
 
@@ -182,17 +180,14 @@ namespace BootStrapper
         public static int Main(string[] args)
         {
             // Create application object
-            MSAvalon.Windows.Application app;
             // The constructor registers the resource loader and startup page, so both exist before
             // Run starts navigation.
-            _Application userApp = new _Application();
-            app = userApp;
+            _Application app = new _Application();
 
             // Start running application
 
-            int rvToReturn = app.Run(args);
             // The exit code from Run becomes the process exit code.
-            return rvToReturn;
+            return app.Run(args);
         }
     }
 }

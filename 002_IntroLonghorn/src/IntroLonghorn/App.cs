@@ -24,9 +24,8 @@ namespace IntroLonghorn
             }
             // Set startupUri
             {
-                NavigationApplication app = this;
                 // The start page is loaded through the registered loader.
-                app.StartupUri = new Uri("ButtonClick.xaml", UriKind.Relative);
+                StartupUri = new Uri("ButtonClick.xaml", UriKind.Relative);
             }
         }
     }

@@ -23,10 +23,9 @@ namespace IntroLonghorn
             // The loader is registered before StartupUri is set, so the startup page can be
             // resolved through it.
             resourceLoaderService.RegisterResourceLoader(new ResourceLoader());
-            NavigationApplication _Element = this;
             // The URI is relative, so it is resolved as an application resource rather than a file
             // or web address.
-            _Element.StartupUri = new Uri("Helloworld.xaml", UriKind.Relative);
+            StartupUri = new Uri("Helloworld.xaml", UriKind.Relative);
         }
     }
 }

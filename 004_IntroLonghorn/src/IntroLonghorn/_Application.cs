@@ -16,9 +16,8 @@ namespace IntroLonghorn
             // cannot be built.
             MSAvalon.Windows.Resources.ResourceLoaderService resourceLoaderService = ((MSAvalon.Windows.Resources.ResourceLoaderService)(GetService(typeof(MSAvalon.Windows.Resources.ResourceLoaderService))));
             resourceLoaderService.RegisterResourceLoader(new ResourceLoader());
-            MSAvalon.Windows.Navigation.NavigationApplication This = this;
             // The startup name is matched by ResourceLoader in lower case.
-            This.StartupUri = new System.Uri("MoveButtons.xaml", System.UriKind.Relative);
+            StartupUri = new System.Uri("MoveButtons.xaml", System.UriKind.Relative);
         }
     }
 }
