@@ -179,13 +179,9 @@ namespace BootStrapper
         [STAThread]
         public static int Main(string[] args)
         {
-            // Create application object
             // The constructor registers the resource loader and startup page, so both exist before
             // Run starts navigation.
             _Application app = new _Application();
-
-            // Start running application
-
             // The exit code from Run becomes the process exit code.
             return app.Run(args);
         }
@@ -196,13 +192,10 @@ namespace IntroLonghorn
 {
     internal class ResourceLoader : MSAvalon.Windows.Resources.IResourceLoader
     {
-        #region Public Methods
-
         /// <param name="resId">Id of the resource to load.</param>
         /// <returns> Returns the loaded resource. </returns>
         object MSAvalon.Windows.Resources.IResourceLoader.LoadResource(string resId)
         {
-            // create resource object
             switch(resId)
             {
             // The lookup key is lower-case while StartupUri asks for "AnimationButton.xaml", so
@@ -216,7 +209,5 @@ namespace IntroLonghorn
                 return null;
             }
         }
-
-        #endregion Public Methods
     }
 }

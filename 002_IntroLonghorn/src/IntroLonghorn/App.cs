@@ -12,7 +12,6 @@ namespace IntroLonghorn
             _InitializeThis();
         }
 
-        /* GeneratedCodeEntry */
         private void _InitializeThis()
         {
             // Register Resource Loader

@@ -30,7 +30,6 @@ namespace IntroLonghorn
             _InitializeThis();
         }
 
-        /* GeneratedCodeEntry */
         _Application Application
         {
             get
@@ -39,10 +38,8 @@ namespace IntroLonghorn
             }
         }
 
-        /* GeneratedCodeEntry */
         private void _InitializeThis()
         {
-            /* BeginInitCodeEntry */
             TextPanel panel = this;
             ((MSAvalon.Windows.Serialization.ILoaded)panel).DeferLoad();
             // The converter parses the brush by name with the invariant culture, so the result
@@ -67,7 +64,7 @@ namespace IntroLonghorn
                 ((MSAvalon.Windows.Serialization.IAddChild)button).AddText("Push Me!");
                 ((MSAvalon.Windows.Serialization.ILoaded)button).EndDeferLoad();
             }
-            ((MSAvalon.Windows.Serialization.ILoaded)panel).EndDeferLoad();/* EndInitCodeEntry */
+            ((MSAvalon.Windows.Serialization.ILoaded)panel).EndDeferLoad();
         }
     }
 }

@@ -18,7 +18,6 @@ namespace IntroLonghorn
         { _InitializeThis(); }
         private void _InitializeThis()
         {
-            // Implementation
             ResourceLoaderService resourceLoaderService = ((ResourceLoaderService)(GetService(typeof(ResourceLoaderService))));
             // The loader is registered before StartupUri is set, so the startup page can be
             // resolved through it.

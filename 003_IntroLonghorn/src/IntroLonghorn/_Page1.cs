@@ -26,7 +26,6 @@ namespace IntroLonghorn
         /// </summary>
         private void _InitializeThis()
         {
-            // Implementation
             TextPanel _Element = this;
             ((ILoaded)_Element).DeferLoad();
             // The color name is parsed with the invariant culture, so the result does not depend
